@@ -62,7 +62,7 @@ public class Hand_Tone_Selection : MonoBehaviour {
 	/// </summary>
 	public void Back () {
         Destroy(GameObject.Find("Sounds"));
-        Application.LoadLevel("Selection_Spa_Nail_Or_Design");
+        Application.LoadLevel("Selection_Spa_Or_Nail_Design");
 	}
 
 }

@@ -30,7 +30,7 @@ public class Main_Menu : MonoBehaviour {
 
 	void PlayBtn()
 	{
-        Application.LoadLevel("Selection_Spa_Nail_Or_Design");
+        Application.LoadLevel("Selection_Spa_Or_Nail_Design");
 
 	}
 

@@ -62,6 +62,8 @@ public class Scene_1 : MonoBehaviour
 		}
 
         Change_Hand_Tone();
+        // Main_Menu's Store sets -20 so the scene opens on the store panel.
+        GameObject.Find("tk2dCamera").transform.position = new Vector3(KeyValues.camerPosX, 0, -10);
         
         //Reset
         
@@ -561,7 +563,7 @@ public class Scene_1 : MonoBehaviour
     public void Back()
     {
         Destroy(GameObject.Find("Sounds"));
-        Application.LoadLevel("Selection_Spa_Nail_Or_Design");
+        Application.LoadLevel("Selection_Spa_Or_Nail_Design");
        
     }
 
