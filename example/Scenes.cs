@@ -99,6 +99,7 @@ public static class Scenes
         Button("Spa", 0, selection, "Spa_Or_Nail_Design");
         Button("Nail_Design", 1, selection, "Spa_Or_Nail_Design");
         Button("Back", 0, selection, "Back");
+        AdManager();
     }
 
     /// <summary>
@@ -176,5 +177,6 @@ public static class Scenes
         foreach (string u in unlocks)
             Button(u, 0, panel, u, panel);
         Button("Cross_Button", 0, panel, "Back", panel);
+        AdManager();
     }
 }

@@ -23,6 +23,26 @@ public abstract class EngineTest : IDisposable
         Assert.Empty(EngineHost.Errors);
     }
 
+    // In KeyValues' order, which is also Store_Scene's product order from 1.
+    protected static readonly string[] UnlockKeys = { KeyValues.Unlock_Gems, KeyValues.Unlock_Nail_Paints, KeyValues.Unlock_Nail_Stickers,
+        KeyValues.Unlock_Nail_Types, KeyValues.Unlock_Rings, KeyValues.Unlock_BackGrounds, KeyValues.Unlock_Brclt, KeyValues.Unlock_Edge_Art,
+        KeyValues.Unlock_Polish_Color };
+
+    // The game's first launch, which writes every item as locked.
+    protected static void FirstLaunch()
+    {
+        Scenes.Obj("LockInApps", typeof(LockInApps));
+        EngineHost.Frame();
+    }
+
+    // An ad manager kept across scenes, initialised as the consent screen does.
+    protected static AdmobMediationManager StartAds(bool consent = true)
+    {
+        Scenes.AdManager();
+        AdmobMediationManager.Instance.initilaizeAds(consent);
+        return AdmobMediationManager.Instance;
+    }
+
     protected static GameObject Find(string name)
     {
         return GameObject.Find(name);
