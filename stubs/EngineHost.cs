@@ -313,11 +313,11 @@ namespace UnityEngine
             GameObject go = o as GameObject;
             if (go == null)
             {
-                Component c = (Component)o;
-                if (c is Transform)
+                if (o is Transform)
                     return;
-                c.gameObject.components.Remove(c);
-                c.destroyed = true;
+                if (o is Component)
+                    ((Component)o).gameObject.components.Remove((Component)o);
+                o.destroyed = true;
                 return;
             }
             foreach (Transform child in go.transform.children.ToArray())

@@ -55,6 +55,11 @@ public abstract class EngineTest : IDisposable
         EngineHost.Tap(o);
     }
 
+    protected static void Loaded(string scene)
+    {
+        Assert.Equal(scene, Application.loadedLevelName);
+    }
+
     // Loads the scene and runs its first frame.
     protected static void Load(string scene)
     {

@@ -12,9 +12,9 @@ public class SceneTests : EngineTest
         EngineHost.LoadScene("Splash");
         GameObject mask = Find("DepthMask");
         EngineHost.Run(4.9f);
-        Assert.Equal("Splash", Application.loadedLevelName);
+        Loaded("Splash");
         EngineHost.Run(0.2f);
-        Assert.Equal("Main_Menu", Application.loadedLevelName);
+        Loaded("Main_Menu");
         Assert.Equal(7, mask.transform.position.x);
     }
 
@@ -40,7 +40,7 @@ public class SceneTests : EngineTest
         Tap("Restore");
         Assert.Contains("Restored", EngineHost.Log);
         Tap("Play");
-        Assert.Equal("Selection_Spa_Or_Nail_Design", Application.loadedLevelName);
+        Loaded("Selection_Spa_Or_Nail_Design");
     }
 
     [Fact]
@@ -49,11 +49,11 @@ public class SceneTests : EngineTest
         Load("Main_Menu");
         Tap("Store");
         Assert.Equal(1, InterstitialAd.Shown);
-        Assert.Equal("Scene_1", Application.loadedLevelName);
+        Loaded("Scene_1");
         EngineHost.Frame();
         Assert.Equal(-20, Find("tk2dCamera").transform.position.x);
         Tap("Cross_Button");
-        Assert.Equal("Main_Menu", Application.loadedLevelName);
+        Loaded("Main_Menu");
     }
 
     [Fact]
@@ -129,16 +129,16 @@ public class SceneTests : EngineTest
         Assert.Equal(1, KeyValues.GameCycle);
         Assert.Equal(1, InterstitialAd.Shown);
         Tap("Nail_Design");
-        Assert.Equal("Hand_Tone_Selection", Application.loadedLevelName);
+        Loaded("Hand_Tone_Selection");
         Assert.True(Find("completion_sound").GetComponent<AudioSource>().isPlaying);
         KeyValues.isAdFree = true;
         Load("Selection_Spa_Or_Nail_Design");
         Assert.Equal(2, KeyValues.GameCycle);
         Assert.Equal(1, InterstitialAd.Shown);
         Tap("Spa");
-        Assert.Equal("Scene_1", Application.loadedLevelName);
+        Loaded("Scene_1");
         Load("Selection_Spa_Or_Nail_Design");
         Tap("Back");
-        Assert.Equal("Main_Menu", Application.loadedLevelName);
+        Loaded("Main_Menu");
     }
 }

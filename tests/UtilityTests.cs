@@ -62,11 +62,11 @@ public class UtilityTests : EngineTest
         KeyValues.Next_Scene = "Spa_Scene";
         GeneralFunctions.Next();
         EngineHost.Frame();
-        Assert.Equal("Spa_Scene", Application.loadedLevelName);
+        Loaded("Spa_Scene");
         KeyValues.Last_Scene = "Clean_Nails";
         GeneralFunctions.Back();
         EngineHost.Frame();
-        Assert.Equal("Clean_Nails", Application.loadedLevelName);
+        Loaded("Clean_Nails");
     }
 
     [Fact]
