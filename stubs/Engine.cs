@@ -152,7 +152,7 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value) { Send(methodName, value, false); }
 
         // Calls the method of that name, public or not, on every behaviour of the object.
-        internal bool Send(string methodName, object value, bool quiet)
+        internal void Send(string methodName, object value, bool quiet)
         {
             bool received = false;
             foreach (Component c in components.ToArray())
@@ -165,7 +165,6 @@ namespace UnityEngine
             }
             if (!received && !quiet)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
-            return received;
         }
 
         internal GameObject Clone()
@@ -199,11 +198,10 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 
-        internal virtual Component Copy()
+        internal Component Copy()
         {
             Component c = (Component)MemberwiseClone();
             if (c is MonoBehaviour)
@@ -241,15 +239,13 @@ namespace UnityEngine
         internal double resumeAt;
     }
 
-    public class YieldInstruction { }
-
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
+    public sealed class WaitForEndOfFrame { }
 
     public class Transform : Component
     {
@@ -288,7 +284,5 @@ namespace UnityEngine
         }
 
         public void Rotate(Vector3 eulers) { eulerAngles = eulerAngles + eulers; }
-
-        internal override Component Copy() { throw new InvalidOperationException("A transform is copied with its object."); }
     }
 }

@@ -88,8 +88,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float time { get { return (float)EngineHost.now; } }
-        public static float deltaTime { get { return EngineHost.FrameTime; } }
-        public static int frameCount { get { return EngineHost.frame; } }
     }
 
     public static class Screen
@@ -228,12 +226,11 @@ namespace UnityEngine
 
     public class Sprite : Object
     {
-        public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
 
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
-            return new Sprite { texture = texture, rect = rect };
+            return new Sprite { rect = rect };
         }
     }
 

@@ -51,11 +51,7 @@ namespace GoogleMobileAds.Api
         public string Message { get; set; }
     }
 
-    public class Reward : EventArgs
-    {
-        public string Type { get; set; }
-        public double Amount { get; set; }
-    }
+    public class Reward : EventArgs { }
 
     public enum AdPosition { Top, Bottom, Center }
 
@@ -124,7 +120,7 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request, string adUnitId) { Load(request); }
         public void Show()
         {
-            if (Play(() => { if (OnAdRewarded != null) OnAdRewarded(this, new Reward { Type = "reward", Amount = 1 }); }))
+            if (Play(() => { if (OnAdRewarded != null) OnAdRewarded(this, new Reward()); }))
                 Shown++;
         }
     }
