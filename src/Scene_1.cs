@@ -87,9 +87,9 @@ public class Scene_1 : MonoBehaviour
     }
 
     /// <summary>
-    /// IsLocked reads the children left here. Upper bounds are exclusive, so 8 to 13 covers
-    /// R_Item_8 to R_Item_12. GameObject.Find gives null for a missing name, and the child lookup
-    /// would then throw.
+    /// IsLocked reads the children left here, and a pass after a purchase skips the locks an
+    /// earlier pass removed. Upper bounds are exclusive, so 8 to 13 covers R_Item_8 to R_Item_12.
+    /// GameObject.Find gives null for a missing name, and the child lookup would then throw.
     /// </summary>
     private void CheckLockStatus()
     {
@@ -97,47 +97,56 @@ public class Scene_1 : MonoBehaviour
         if (PlayerPrefsX.GetBool("Unlock_Rings") == false)
         {
             for (int i = 8; i < 13; i++)
-                Destroy(GameObject.Find("R_Item_" + i).transform.GetChild(0).gameObject);
+                if (GameObject.Find("R_Item_" + i).transform.childCount != 0)
+                    Destroy(GameObject.Find("R_Item_" + i).transform.GetChild(0).gameObject);
         }
         if (PlayerPrefsX.GetBool("Unlock_Nail_Types") == false)
         {
             for (int i = 2; i < 4; i++)
-                Destroy(GameObject.Find("Style_" + (i)).transform.GetChild(0).gameObject);
+                if (GameObject.Find("Style_" + (i)).transform.childCount != 0)
+                    Destroy(GameObject.Find("Style_" + (i)).transform.GetChild(0).gameObject);
         }
         if (PlayerPrefsX.GetBool("Unlock_Nail_Paints") == false)
         {
             for (int i = 6; i < 11; i++)
-                Destroy(GameObject.Find("Ap_Item_" + (i)).transform.GetChild(0).gameObject);
+                if (GameObject.Find("Ap_Item_" + (i)).transform.childCount != 0)
+                    Destroy(GameObject.Find("Ap_Item_" + (i)).transform.GetChild(0).gameObject);
         }
         if (PlayerPrefsX.GetBool("Unlock_BackGrounds") == false)
         {
             for (int i = 7; i < 13; i++)
-                Destroy(GameObject.Find("Bg_Item_" + (i)).transform.GetChild(0).gameObject);
+                if (GameObject.Find("Bg_Item_" + (i)).transform.childCount != 0)
+                    Destroy(GameObject.Find("Bg_Item_" + (i)).transform.GetChild(0).gameObject);
         }
         if (PlayerPrefsX.GetBool("Unlock_Brclt") == false)
         {
             for (int i = 6; i < 9; i++)
-                Destroy(GameObject.Find("Brclt_Item_" + (i)).transform.GetChild(0).gameObject);
+                if (GameObject.Find("Brclt_Item_" + (i)).transform.childCount != 0)
+                    Destroy(GameObject.Find("Brclt_Item_" + (i)).transform.GetChild(0).gameObject);
         }
         if (PlayerPrefsX.GetBool("Unlock_Edge_Art") == false)
         {
             for (int i = 6; i < 9; i++)
-                Destroy(GameObject.Find("EdgArt_Item_" + (i)).transform.GetChild(0).gameObject);
+                if (GameObject.Find("EdgArt_Item_" + (i)).transform.childCount != 0)
+                    Destroy(GameObject.Find("EdgArt_Item_" + (i)).transform.GetChild(0).gameObject);
         }
         if (PlayerPrefsX.GetBool("Unlock_Polish_Color") == false)
         {
             for (int i = 8; i < 13; i++)
-                Destroy(GameObject.Find("Polish_Item_" + (i)).transform.GetChild(0).gameObject);
+                if (GameObject.Find("Polish_Item_" + (i)).transform.childCount != 0)
+                    Destroy(GameObject.Find("Polish_Item_" + (i)).transform.GetChild(0).gameObject);
         }
         if (PlayerPrefsX.GetBool("Unlock_Nail_Stickers") == false)
         {
             for (int i = 6; i < 11; i++)
-                Destroy(GameObject.Find("Sticker_Item_" + (i)).transform.GetChild(0).gameObject);
+                if (GameObject.Find("Sticker_Item_" + (i)).transform.childCount != 0)
+                    Destroy(GameObject.Find("Sticker_Item_" + (i)).transform.GetChild(0).gameObject);
         }
         if (PlayerPrefsX.GetBool("Unlock_Gems") == false)
         {
             for (int i = 6; i < 11; i++)
-                Destroy(GameObject.Find("Gem_Item_" + (i)).transform.GetChild(0).gameObject);
+                if (GameObject.Find("Gem_Item_" + (i)).transform.childCount != 0)
+                    Destroy(GameObject.Find("Gem_Item_" + (i)).transform.GetChild(0).gameObject);
         }
     }
 

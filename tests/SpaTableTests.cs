@@ -285,19 +285,28 @@ public class SpaTableTests : EngineTest
     }
 
     [Fact]
-    public void A_paid_purchase_unlocks_the_rings_when_the_player_returns_to_the_table()
+    public void Paid_purchases_unlock_their_items_each_time_the_player_returns_to_the_table()
     {
         FirstLaunch();
         Load("Scene_1");
         AppStore.AnswerPaidInThisTest();
-        Tap("R_Item_8");
-        Tap("unlock_rings");
-        Assert.False(PlayerPrefsX.GetBool(KeyValues.Unlock_Rings));
-        Tap("Cross_Button");
-        Assert.Equal(0, Find("tk2dCamera").transform.position.x);
-        EngineHost.Frame();
+        // The second Back re-runs the lock pass over the rings that the first one opened.
+        foreach (string item in new[] { "R_Item_8", "Gem_Item_6" })
+        {
+            Tap(item);
+            Tap(item == "R_Item_8" ? "unlock_rings" : "unlock_gems");
+            Tap("Cross_Button");
+            Assert.Equal(0, Find("tk2dCamera").transform.position.x);
+            EngineHost.Frame();
+            Assert.Equal(0, Find(item).transform.childCount);
+        }
         Assert.Equal(0, Find("R_Item_8").transform.childCount);
-        Assert.Equal(1, Find("Gem_Item_6").transform.childCount);
+        Assert.Equal(1, Find("Polish_Item_8").transform.childCount);
+        // Closing the panel without buying runs it again.
+        Tap("btn_menu");
+        Tap("btn_store");
+        Tap("Cross_Button");
+        EngineHost.Frame();
     }
 
     [Fact]
