@@ -169,14 +169,20 @@ public static class Scenes
         Button("Next", 0, s, "Next", spa.buttons);
 
         // The store panel stands beside the table, at x -20.
+        Store_Scene().transform.position = new Vector3(-20, 0, 0);
+        AdManager();
+    }
+
+    // The store panel, on the spa table or as the Store_Scene level that other scenes load.
+    public static GameObject Store_Scene()
+    {
         GameObject panel = Obj("Store_Panel", typeof(Store_Scene));
-        panel.transform.position = new Vector3(-20, 0, 0);
         Child(panel, "Click_Sound", typeof(AudioSource));
         string[] unlocks = { "unlock_all", "unlock_gems", "unlock_nail_paints", "unlock_nail_stickers", "unlock_nail_types",
             "unlock_rings", "unlock_backgrounds", "unlock_brclt", "unlock_edge_arts", "unlock_polish_color" };
         foreach (string u in unlocks)
             Button(u, 0, panel, u, panel);
         Button("Cross_Button", 0, panel, "Back", panel);
-        AdManager();
+        return panel;
     }
 }

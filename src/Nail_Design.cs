@@ -18,6 +18,7 @@ public class Nail_Design : MonoBehaviour {
     // Use this for initialization
     void Start () {
 
+        KeyValues.Last_Scene = "Nail_Color";
         CheckLockStatus();
         CreateNailsInstance();
         View_Hide_Obj(Btn_ApplyNailColor, "x", -1.6f, 1f);

@@ -18,6 +18,7 @@ public class Nail_Design_And_Edge_Art : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
+        KeyValues.Last_Scene = "Nail_Design_And_Edge_Art";
         CheckLockStatus();
         CreateNailsInstance();
         AddButtonComponentToNails();

@@ -16,6 +16,7 @@ public class Rings_Stickers_And_Brclt : MonoBehaviour {
     // Use this for initialization
     void Start () {
 
+        KeyValues.Last_Scene = "Rings_Stickers_And_Brclt";
         CheckLockStatus();
         CreateNailsInstance();
 

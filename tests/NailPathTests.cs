@@ -17,6 +17,7 @@ public class NailPathTests : EngineTest
         EngineHost.Register("Nail_Design_And_Edge_Art", NailDesign);
         EngineHost.Register("Rings_Stickers_And_Brclt", Rings);
         EngineHost.Register("Final_Scene", Final);
+        EngineHost.Register("Store_Scene", () => Store_Scene());
     }
 
     static void HandTone()
@@ -277,20 +278,31 @@ public class NailPathTests : EngineTest
     }
 
     [Fact]
-    public void Locked_colours_designs_and_rings_lead_to_the_store_and_change_nothing()
+    public void Locked_colours_designs_and_rings_lead_to_the_store_change_nothing_and_its_back_returns()
     {
+        // The spa table's store panel leaves Last_Scene as "Store_Scene" when it closes.
+        Load("Scene_1");
+        Tap("btn_menu");
+        Tap("btn_store");
+        Tap("Cross_Button");
         Load("Nail_Color");
         Tap("Colour_2");
         Loaded("Store_Scene");
         Assert.Equal(-1, KeyValues.colorIndex);
+        Tap("Cross_Button");
+        Loaded("Nail_Color");
         Load("Nail_Design_And_Edge_Art");
         Tap("Design_4");
         Loaded("Store_Scene");
         Assert.Equal(0, Nail_Design_And_Edge_Art.NailDesign_ItemName);
+        Tap("Cross_Button");
+        Loaded("Nail_Design_And_Edge_Art");
         Load("Rings_Stickers_And_Brclt");
         Place("Rings", "Btn_Ring_9");
         Loaded("Store_Scene");
         Assert.False(KeyValues.Task_1);
+        Tap("Cross_Button");
+        Loaded("Rings_Stickers_And_Brclt");
     }
 
     [Fact]
