@@ -138,12 +138,12 @@ using System.Globalization;
 
 		if (!is_initialized) {
 
-			// The first launch date is stored once as MM/dd/yyyy. It is parsed back with en-US, so
-			// the day count does not depend on the device culture.
+			// The first launch date is stored once as Gregorian MM/dd/yyyy, whatever the device
+			// culture, and parsed back with en-US, so the day count does not depend on it.
 			if (PlayerPrefs.GetString ("AppLaunchdate", string.Empty).Equals (string.Empty)) {
 
-				PlayerPrefs.SetString ("AppLaunchdate", DateTime.Now.ToString ("MM/dd/yyyy"));
-				AppLaunchDate = DateTime.Parse (DateTime.Now.ToString ("MM/dd/yyyy"), new CultureInfo ("en-US", true));
+				PlayerPrefs.SetString ("AppLaunchdate", DateTime.Now.ToString ("MM/dd/yyyy", CultureInfo.InvariantCulture));
+				AppLaunchDate = DateTime.Parse (DateTime.Now.ToString ("MM/dd/yyyy", CultureInfo.InvariantCulture), new CultureInfo ("en-US", true));
 
 			} else {
 
@@ -152,7 +152,7 @@ using System.Globalization;
 
 			// Both dates are cut to midnight, so days is a whole number. For example, launched
 			// 03/01 and today 03/04 gives 3, and with adDelayInDays 3 ads are allowed.
-			CurrentDate = DateTime.Parse (DateTime.Now.ToString ("MM/dd/yyyy"), new CultureInfo ("en-US", true));
+			CurrentDate = DateTime.Parse (DateTime.Now.ToString ("MM/dd/yyyy", CultureInfo.InvariantCulture), new CultureInfo ("en-US", true));
 			double days = (CurrentDate - AppLaunchDate).TotalDays;
 
 
@@ -399,8 +399,8 @@ using System.Globalization;
 	public void hideBigBanner(){
 		
 		if (bigBannerView != null) {
-			bigBannerView.OnAdLoaded +=  HandleOnBigBannerAdLoaded;
-			bigBannerView.OnAdFailedToLoad +=  HandleOnBigBannerAdFailedToLoad;
+			bigBannerView.OnAdLoaded -=  HandleOnBigBannerAdLoaded;
+			bigBannerView.OnAdFailedToLoad -=  HandleOnBigBannerAdFailedToLoad;
 			
 			bigBannerView.Hide ();
 			bigBannerView.Destroy ();

@@ -39,8 +39,9 @@ public class Consent : MonoBehaviour {
 
 			firstRunOnly = false;
 
-			// When offline, the built-in text is shown at once and no fetch is started.
-			if (Application.internetReachability == NetworkReachability.NotReachable) {
+			// When offline, or when the package has no text link, the built-in text is shown at
+			// once and no fetch is started.
+			if (Application.internetReachability == NetworkReachability.NotReachable || privacyTextLink == null) {
 
 				mText.text = PolicyText;
 				enableAllButtons ();

@@ -45,6 +45,9 @@ public class Hand_Wash : MonoBehaviour
 
     public void Water(GameObject washObject)
     {
+        // The wash runs once: it ends by destroying WaterObject.
+        if (washBtnClicked)
+            return;
         washBtnClicked = true;
 
         washObject.transform.GetChild(0).GetComponent<SpriteRenderer>().enabled = true;

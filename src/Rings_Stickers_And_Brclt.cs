@@ -186,9 +186,8 @@ public class Rings_Stickers_And_Brclt : MonoBehaviour {
     {
         DontDestroyOnLoad(GameObject.Find("Brclt_Object_Position")); //Maintain Ring/Stickers/Brclt's Instnce
         DontDestroyOnLoad(GameObject.Find("Ring_Object_Position")); //Maintain Ring/Stickers/Brclt's Instnce
-        // Runs up to stickerCount inclusive; that last name has no sticker yet, since the count is
-        // raised after each sticker is made.
-        for(int i = 0; i <= KeyValues.stickerCount; i ++)
+        // The count is raised after each sticker is made, so the last sticker is stickerCount - 1.
+        for(int i = 0; i < KeyValues.stickerCount; i ++)
         {
             DontDestroyOnLoad(GameObject.Find("Sticker" + i));
         }

@@ -8,11 +8,10 @@ public class Scene_1 : MonoBehaviour
     public Sprite[] BackGrounds, Hands ,Finger_Tap_Here_Sprites;
     public Vector2[] Pos_TapOnfinger;
     /// <summary>
-    /// Static, so the open tray's name outlives a reload through menu option 3 and is found again
-    /// by name in the new scene. It holds a button's buttonDownSprite string, which doubles as the
-    /// tray object's name.
+    /// The open tray's name, so a new scene, with every tray down, starts with none. It holds a
+    /// button's buttonDownSprite string, which doubles as the tray object's name.
     /// </summary>
-    static string Last_Shelf_Tray_Object = null;
+    string Last_Shelf_Tray_Object = null;
     static int ringNumber, fingerNumber;
     bool placeRing = false,Menu_Is_Open=false,Is_ShelfObject_Clicked=false,open_tray_check=false;
     public GameObject Ring_TapHere;

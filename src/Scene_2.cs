@@ -67,10 +67,10 @@ public class Scene_2 : MonoBehaviour {
 					getPostion();
 			}
 			
-			// Each frame the mask overlaps the nail, a copy is left at the pointer, so a held drag
-			// lays a trail of copies under Clown_Obj.
+			// Each frame the mask overlaps the nail while the pointer is held, a copy is left at the
+			// pointer, so a held drag lays a trail of copies under Clown_Obj.
 			if (GameObject.Find("Mask").GetComponent<Collider2D>().bounds.Intersects(GameObject.Find("Nail_Style").GetComponent<Collider2D>().bounds) &&
-			    !Input.GetMouseButtonUp(0))
+			    Input.GetMouseButton(0))
 			{
 				var colliderClone = Instantiate(GameObject.Find("Mask"));
 				colliderClone.transform.position = getPostion();
@@ -178,6 +178,11 @@ public class Scene_2 : MonoBehaviour {
 		yield return new WaitForEndOfFrame();
 		RenderTexture rt = new RenderTexture (resWidth, resHeight, 24);
 		_camera.targetTexture = rt;
+		// The last capture's texture and sprite are released before new ones are made.
+		if (_screenShot != null) {
+			Destroy (GameObject.Find ("screenshot").GetComponent<SpriteRenderer> ().sprite);
+			Destroy (_screenShot);
+		}
 		_screenShot = new Texture2D(resWidth, resHeight, TextureFormat.RGB24, false);
 
 		_camera.Render();

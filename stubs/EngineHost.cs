@@ -24,7 +24,7 @@ namespace UnityEngine
         internal static int frame;
         internal static double now;
         internal static Vector3 mousePosition;
-        internal static bool mouseDown, mouseUp;
+        internal static bool mouseDown, mouseUp, mouseHeld;
         internal static KeyCode? key;
 
         static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
@@ -132,12 +132,14 @@ namespace UnityEngine
             Frame();
         }
 
-        // Where the pointer is, and whether the button goes down or up, for the next frame.
+        // Where the pointer is, and whether the button goes down or up, for the next frame; it is
+        // held from down until up.
         public static void Mouse(Vector3 position, bool down, bool up)
         {
             mousePosition = position;
             mouseDown = down;
             mouseUp = up;
+            mouseHeld = down || mouseHeld && !up;
         }
 
         public static void PressKey(KeyCode pressed) { key = pressed; }
@@ -158,9 +160,10 @@ namespace UnityEngine
             frame = 0;
             now = 0;
             mousePosition = Vector3.zero;
-            mouseDown = mouseUp = false;
+            mouseDown = mouseUp = mouseHeld = false;
             key = null;
             building = false;
+            Application.internetReachability = NetworkReachability.NotReachable;
             PlayerPrefs.values.Clear();
             Screen.width = 480;
             Screen.height = 800;

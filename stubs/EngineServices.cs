@@ -100,6 +100,7 @@ namespace UnityEngine
     public static class Input
     {
         public static Vector3 mousePosition { get { return EngineHost.mousePosition; } }
+        public static bool GetMouseButton(int button) { return button == 0 && EngineHost.mouseHeld; }
         public static bool GetMouseButtonDown(int button) { return button == 0 && EngineHost.mouseDown; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && EngineHost.mouseUp; }
         public static bool GetKeyDown(KeyCode key) { return EngineHost.key == key; }
@@ -129,8 +130,8 @@ namespace UnityEngine
         public static string identifier { get; set; }
         public static string productName { get; set; }
         public static RuntimePlatform platform { get; set; }
-        // These machines have no network.
-        public static NetworkReachability internetReachability { get { return NetworkReachability.NotReachable; } }
+        // These machines have no network: NotReachable unless a test says otherwise.
+        public static NetworkReachability internetReachability { get; set; }
         public static string dataPath { get { return AppContext.BaseDirectory.TrimEnd('/', '\\'); } }
         public static string loadedLevelName { get { return EngineHost.loadedLevelName; } }
         public static int loadedLevel { get { return EngineHost.levels.IndexOf(EngineHost.loadedLevelName); } }

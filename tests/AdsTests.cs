@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using GoogleMobileAds.Api;
 using GoogleMobileAds.Api.Mediation.IronSource;
 using GoogleMobileAds.Api.Mediation.UnityAds;
@@ -110,14 +111,24 @@ public class AdsTests : EngineTest
     }
 
     [Theory]
-    [InlineData(2, 0)]
-    [InlineData(3, 1)]
-    public void Interstitials_wait_ad_delay_days_from_the_stored_launch_date(int daysAgo, int shown)
+    [InlineData(2, 0, "en-US")]
+    [InlineData(3, 1, "en-US")]
+    [InlineData(3, 1, "fa-IR")]
+    public void Interstitials_wait_ad_delay_days_from_the_stored_launch_date(int daysAgo, int shown, string culture)
     {
-        PlayerPrefs.SetString("AppLaunchdate", DateTime.Now.AddDays(-daysAgo).ToString("MM/dd/yyyy"));
-        Scenes.AdManager();
-        AdmobMediationManager.Instance.adDelayInDays = 3;
-        AdmobMediationManager.Instance.initilaizeAds(true);
+        PlayerPrefs.SetString("AppLaunchdate", DateTime.Now.AddDays(-daysAgo).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture));
+        CultureInfo before = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo(culture);
+        try
+        {
+            Scenes.AdManager();
+            AdmobMediationManager.Instance.adDelayInDays = 3;
+            AdmobMediationManager.Instance.initilaizeAds(true);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = before;
+        }
         AdsUtility.showAd();
         Assert.Equal(shown, InterstitialAd.Shown);
     }

@@ -75,6 +75,16 @@ public class SceneTests : EngineTest
     }
 
     [Fact]
+    public void Online_a_package_with_no_text_link_shows_its_own_text_and_the_buttons()
+    {
+        Application.identifier = "com.obdatec.example";
+        Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        Load("Splash");
+        Assert.StartsWith("Our highest priority", Find("Consent").GetComponent<Consent>().mText.text);
+        Assert.NotNull(Find("Accept"));
+    }
+
+    [Fact]
     public void Declined_consent_makes_every_later_request_non_personalised()
     {
         Load("Splash");

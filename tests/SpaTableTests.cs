@@ -215,10 +215,15 @@ public class SpaTableTests : EngineTest
         EngineHost.Frame();
         EngineHost.Frame();
         Assert.Equal(2, Find("Clown_Obj").transform.childCount);
+        EngineHost.Mouse(new Vector3(240, 400, 0), false, true);
+        EngineHost.Frame();
+        EngineHost.Frame();
+        Assert.Equal(2, Find("Clown_Obj").transform.childCount);
         Tap("Polish_3");
         EngineHost.Frame();
         Assert.Equal(0, Find("Clown_Obj").transform.childCount);
         Assert.NotSame(shot, Find("screenshot").GetComponent<SpriteRenderer>().sprite);
+        Assert.False(shot);
         Assert.Equal("nailstyle2_clr3", Find("Polish_Color").GetComponent<tk2dSprite>().CurrentSpriteName);
     }
 
