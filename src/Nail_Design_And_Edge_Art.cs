@@ -219,7 +219,7 @@ public class Nail_Design_And_Edge_Art : MonoBehaviour {
     /// </summary>
     public void DestroyAllObjects()
     {
-        GameObject[] allObjects = FindObjectsOfType<GameObject>() as GameObject[];
+        GameObject[] allObjects = FindObjectsOfType<GameObject>();
 
         foreach (GameObject gameObject in allObjects)
         {

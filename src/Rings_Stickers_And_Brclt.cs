@@ -203,7 +203,7 @@ public class Rings_Stickers_And_Brclt : MonoBehaviour {
 
     public void DestroyAllObjects()
     {
-        GameObject[] allObjects = FindObjectsOfType<GameObject>() as GameObject[];
+        GameObject[] allObjects = FindObjectsOfType<GameObject>();
 
         foreach (GameObject gameObject in allObjects)
         {

@@ -185,7 +185,7 @@ public class Scene_1 : MonoBehaviour
             GameObject.Find("P2").GetComponent<ParticleSystem>().Play();
             GameObject.Find("P3").GetComponent<ParticleSystem>().Play();
             GameObject.Find("P4").GetComponent<ParticleSystem>().Play();
-            for (int i = 0; i < 9; i++)
+            for (int i = 0; i < check_completion.Length; i++)
                 check_completion[i] = false;
             // Reset and capture only become visible after every category is done.
             GameObject.Find("btn_reset").GetComponent<SpriteRenderer>().enabled = true;
@@ -216,7 +216,7 @@ public class Scene_1 : MonoBehaviour
         {
             open_tray_check = true;
            
-            iTween.MoveTo(GameObject.Find(Last_Shelf_Tray_Object).gameObject, iTween.Hash("y", -4.52f, "easeType", iTween.EaseType.easeOutElastic, "time", 0.5f));
+            iTween.MoveTo(GameObject.Find(Last_Shelf_Tray_Object), iTween.Hash("y", -4.52f, "easeType", iTween.EaseType.easeOutElastic, "time", 0.5f));
             iTween.MoveTo(GameObject.Find("Shelf_tray"), iTween.Hash("y", -4.5f, "easeType", iTween.EaseType.easeOutElastic, "time", 0.5f));
             return true;
         }
@@ -241,7 +241,7 @@ public class Scene_1 : MonoBehaviour
         if (Last_Shelf_Tray_Object != null)
         {
             Debug.Log(GameObject.Find(Last_Shelf_Tray_Object).transform.GetChild(0).gameObject.name);
-            iTween.MoveTo(GameObject.Find(Last_Shelf_Tray_Object).gameObject, iTween.Hash("y", -4.52f,"easeType",iTween.EaseType.easeOutElastic, "time", 0.5f));
+            iTween.MoveTo(GameObject.Find(Last_Shelf_Tray_Object), iTween.Hash("y", -4.52f,"easeType",iTween.EaseType.easeOutElastic, "time", 0.5f));
             
 
         }
@@ -372,7 +372,7 @@ public class Scene_1 : MonoBehaviour
                 check_completion[4] = true;
                 // The template stays as it is in the scene. Only the clone gets its renderer and
                 // collider turned on.
-                GameObject clone = Instantiate(GameObject.Find("Gem_Selected")) as GameObject;
+                GameObject clone = Instantiate(GameObject.Find("Gem_Selected"));
                 clone.transform.SetParent(GameObject.Find("Clone_Objects").transform);
                
                 clone.GetComponent<MeshRenderer>().enabled = true;
@@ -388,8 +388,7 @@ public class Scene_1 : MonoBehaviour
         {
             if (gem_Stack.Count > 0)
             {
-                GameObject gem = gem_Stack.Pop();
-                Destroy(gem);
+                Destroy(gem_Stack.Pop());
             }
         }
 
@@ -403,7 +402,7 @@ public class Scene_1 : MonoBehaviour
             if (!IsLocked(stickerObj))
             {
                 check_completion[5] = true;
-                GameObject clone = Instantiate(GameObject.Find("Sticker")) as GameObject;
+                GameObject clone = Instantiate(GameObject.Find("Sticker"));
                 clone.transform.SetParent(GameObject.Find("Clone_Objects").transform);
                 
                 clone.GetComponent<MeshRenderer>().enabled = true;
@@ -473,7 +472,7 @@ public class Scene_1 : MonoBehaviour
                 // A bracelet pick also lowers the shelf and the open tray. The tray is found
                 // through Last_Shelf_Tray_Object, which a shelf tap sets.
                 iTween.MoveTo(GameObject.Find("Shelf_tray"), iTween.Hash("y", -4.5f, "easeType", iTween.EaseType.easeOutElastic, "time", 0.5f));
-                iTween.MoveTo(GameObject.Find(Last_Shelf_Tray_Object).gameObject, iTween.Hash("y", -4.52f, "easeType", iTween.EaseType.easeOutElastic, "time", 0.5f));
+                iTween.MoveTo(GameObject.Find(Last_Shelf_Tray_Object), iTween.Hash("y", -4.52f, "easeType", iTween.EaseType.easeOutElastic, "time", 0.5f));
 
                 GameObject.Find("Brclt").GetComponent<MeshRenderer>().enabled = true;
                 KeyValues.brcltNumber = brcltObj.GetComponent<tk2dButton>().itemName;

@@ -113,7 +113,7 @@ public class Scene_2 : MonoBehaviour {
 		if(Last_Shelf_Tray_Object != null){
 			Debug.Log(GameObject.Find (Last_Shelf_Tray_Object).transform.GetChild(0).gameObject.name);
 			GameObject.Find (Last_Shelf_Tray_Object).transform.GetChild(0).gameObject.transform.position = new Vector2 (0, GameObject.Find (Last_Shelf_Tray_Object).transform.GetChild(0).gameObject.transform.position.y);
-			iTween.MoveTo (GameObject.Find (Last_Shelf_Tray_Object).gameObject, iTween.Hash("y",-4.52f, "easeType",iTween.EaseType.easeOutElastic,"time",0.5f));
+			iTween.MoveTo (GameObject.Find (Last_Shelf_Tray_Object), iTween.Hash("y",-4.52f, "easeType",iTween.EaseType.easeOutElastic,"time",0.5f));
 		}
 		// The button's buttonDownSprite field holds the name of the tray object to raise, not a
 		// sprite.
@@ -121,7 +121,7 @@ public class Scene_2 : MonoBehaviour {
 	
 		iTween.MoveTo (GameObject.Find ("Shelf_tray"), iTween.Hash("y",-2.5f,"easeType",iTween.EaseType.easeOutElastic,"time",0.5f));
 
-		iTween.MoveTo (GameObject.Find(shelfObject.GetComponent<tk2dButton>().buttonDownSprite).gameObject, iTween.Hash("y",-1.96f, "easeType",iTween.EaseType.easeOutElastic,"time",0.5f));
+		iTween.MoveTo (GameObject.Find(shelfObject.GetComponent<tk2dButton>().buttonDownSprite), iTween.Hash("y",-1.96f, "easeType",iTween.EaseType.easeOutElastic,"time",0.5f));
 	}
 
 	public void Set_Nail_Style(){

@@ -91,8 +91,8 @@ public class Utils
 	/// </summary>
 	public static void changeSpriteColor(tk2dSprite sprite,float rValue,float gValue,float bValue){	
 		float red = rValue / 255;
-		float green =  gValue / 255;;
-		float blue =  bValue / 255;;
+		float green =  gValue / 255;
+		float blue =  bValue / 255;
 		sprite.color = new Color (red , green , blue );
 	}
 
