@@ -63,7 +63,7 @@ public class Consent : MonoBehaviour {
 
 	}
 
-	void setContentValue(int status){
+	void setConsentValue(int status){
 
 		PlayerPrefs.SetInt ("ConsentValue", status);
 		log ("Consent Set to Status.");
@@ -94,7 +94,7 @@ public class Consent : MonoBehaviour {
 	}
 
 	public void ConsentAccepted(){
-		setContentValue (2);
+		setConsentValue (2);
 
 		this.gameObject.SetActive (false);
 		InitEveryThingAfterConsent (2);
@@ -103,7 +103,7 @@ public class Consent : MonoBehaviour {
 	}
 
 	public void ConsentDeclined(){
-		setContentValue (1);
+		setConsentValue (1);
 		this.gameObject.SetActive (false);
 		InitEveryThingAfterConsent (1);
 

@@ -64,10 +64,10 @@ public class Hand_Wash : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets alpha i on every object whose name contains SoapObject, so clones fade too, and each
+    /// Sets alpha on every object whose name contains SoapObject, so clones fade too, and each
     /// needs a SpriteRenderer.
     /// </summary>
-    void FadeSoapClone(float i)
+    void FadeSoapClone(float alpha)
     {
         GameObject[] allObjects = FindObjectsOfType<GameObject>();
 
@@ -75,7 +75,7 @@ public class Hand_Wash : MonoBehaviour
         {
             if (allObjects[j].name.Contains("SoapObject"))
             {
-                allObjects[j].GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, i);
+                allObjects[j].GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, alpha);
             }
         }
     }

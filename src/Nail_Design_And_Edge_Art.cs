@@ -221,13 +221,13 @@ public class Nail_Design_And_Edge_Art : MonoBehaviour {
     {
         GameObject[] allObjects = FindObjectsOfType<GameObject>();
 
-        foreach (GameObject gameObject in allObjects)
+        foreach (GameObject obj in allObjects)
         {
             // Matches by name substring, so any object whose name contains these words is
             // destroyed.
-            if (gameObject.name.Contains("Print_Designs") || gameObject.name.Contains("Place_Edges"))
+            if (obj.name.Contains("Print_Designs") || obj.name.Contains("Place_Edges"))
             {
-                Destroy(gameObject);
+                Destroy(obj);
             }
         }
     }

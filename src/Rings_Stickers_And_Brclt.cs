@@ -205,13 +205,13 @@ public class Rings_Stickers_And_Brclt : MonoBehaviour {
     {
         GameObject[] allObjects = FindObjectsOfType<GameObject>();
 
-        foreach (GameObject gameObject in allObjects)
+        foreach (GameObject obj in allObjects)
         {
             // Any object whose name contains "Sticker" is destroyed, including all placed
             // stickers.
-            if (gameObject.name.Contains("Brclt_Object_Position") || gameObject.name.Contains("Ring_Object_Position") || gameObject.name.Contains("Sticker"))
+            if (obj.name.Contains("Brclt_Object_Position") || obj.name.Contains("Ring_Object_Position") || obj.name.Contains("Sticker"))
             {
-                Destroy(gameObject);
+                Destroy(obj);
             }
         }
     }

@@ -23,7 +23,7 @@ public class Scene_2 : MonoBehaviour {
 	public int resWidth = 480;
 	public int resHeight = 800;
 
-	int test_color;
+	int polishNumber;
 
 	bool check_Is_Outside=true;
 
@@ -165,7 +165,7 @@ public class Scene_2 : MonoBehaviour {
 		
 		if (!IsLocked(polisObj)) {
 			StartCoroutine(ScreanShort());
-			test_color = polisObj.GetComponent<tk2dButton>().itemName;
+			polishNumber = polisObj.GetComponent<tk2dButton>().itemName;
 
 		}
 	}
@@ -206,7 +206,7 @@ public class Scene_2 : MonoBehaviour {
 			Destroy (Clown_Obj.transform.GetChild (i).gameObject);
 		}
 		GameObject.Find ("Polish_Color").GetComponent<MeshRenderer> ().enabled = true;
-		GameObject.Find ("Polish_Color").GetComponent<tk2dSprite> ().SetSprite ("nailstyle" + KeyValues.Selected_Nail_style + "_clr" + test_color);
+		GameObject.Find ("Polish_Color").GetComponent<tk2dSprite> ().SetSprite ("nailstyle" + KeyValues.Selected_Nail_style + "_clr" + polishNumber);
 
 	}
 
